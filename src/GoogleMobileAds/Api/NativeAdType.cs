@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api {
+    /// <summary>
+    /// The only member is 0, so a default value is CustomTemplate.
+    /// </summary>
+    public enum NativeAdType {
+        CustomTemplate = 0,
+    }
+}
