@@ -204,7 +204,7 @@ public  class TsAdsManager : MonoBehaviour {
 			// Unknown account names open nothing; each name maps to a fixed store search query.
 			if (AccountNameLoc.Equals ("JalvaNex")) {
 				Application.OpenURL("market://search?q=pub:JalvaNex");
-			} else if (AccountNameLoc.Equals ("DorralorStudio")) {
+			} else if (AccountNameLoc.Equals ("GarleTec")) {
 				Application.OpenURL ("market://search?q=pub:Dorralor Studio");
 			} else if (AccountNameLoc.Equals ("BrameFen")) {
 				Application.OpenURL ("market://search?q=pub:BrameFen");
