@@ -16,6 +16,7 @@ public class s1_counter : MonoBehaviour {
 		GameObject.Find("i").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0);
 		tout=true;
 		finsih=true;
+		GameManager.Instance.count=0;
 		// Trash only becomes draggable after the basket has finished its entry tween.
 		iTween.MoveTo(basket,iTween.Hash("x",-1.79f,"y",-2.5f,"time",2f,"delay",0f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","step1", "oncompletetarget", gameObject));
 
