@@ -23,9 +23,8 @@ public class s2_drag2 : MonoBehaviour
 				if(GameObject.Find(first_object).transform.position.x < GameObject.Find(second_object).transform.position.x+0.4f) {
 					if (GameObject.Find(first_object).transform.position.y < GameObject.Find(second_object).transform.position.y+0.4f){
 
-			// Only an s2_drag component is removed here. This script stays on the piece, so the
-			// snap test can run again on later drags.
-			Destroy(GameObject.Find(first_object).GetComponent<s2_drag>());
+			// Removing this script stops later drags, so the piece stays where it was placed.
+			Destroy(GameObject.Find(first_object).GetComponent<s2_drag2>());
 			GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0);
 
 			gameObject.GetComponent<tk2dSprite>().SortingOrder= gameObject.GetComponent<tk2dSprite>().SortingOrder-50;
