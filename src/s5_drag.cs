@@ -29,9 +29,9 @@ public class s5_drag : MonoBehaviour
 					if (GameObject.Find (first_object).transform.position.y < GameObject.Find (second_object).transform.position.y + 0.4f)
 					{
 						
-						// Removes the s2_drag component by name so the dropped item stops
-						// following the pointer.
-						Destroy(GameObject.Find(first_object).GetComponent("s2_drag"));
+						// Removes this script by name so the dropped item stops following the
+						// pointer and stays in the basket.
+						Destroy(GameObject.Find(first_object).GetComponent("s5_drag"));
 						gameObject.GetComponent<tk2dSprite> ().SortingOrder = gameObject.GetComponent<tk2dSprite> ().SortingOrder- 50;
 						// Parenting to "t" is what s5_bath counts, and each dropped item adds one
 						// child.
