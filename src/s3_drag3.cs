@@ -26,10 +26,9 @@ public class s3_drag3 : MonoBehaviour
                         {
                                 if (GameObject.Find(first_object).transform.position.x < GameObject.Find(second_object).transform.position.x + 0.4f)
                                 {
-                                        if (GameObject.Find(first_object).transform.position.y < GameObject.Find(second_object).transform.position.y + 0.4f)
+                                        if (GameObject.Find(first_object).transform.position.y < GameObject.Find(second_object).transform.position.y + 0.4f && k == 0)
                                         {
-                                                // k records a successful connection but is not read
-                                                // in the shown code.
+                                                // k records the connection, so it happens once.
                                                 k = 1;
                                                 GameObject.Find("i4").GetComponent<tk2dSprite>().color= new Color (1, 1, 1, 0);
                                                 // The dragged wire is hidden and its target shown at
@@ -44,8 +43,7 @@ public class s3_drag3 : MonoBehaviour
                                                 GameObject.Find(first_object).transform.parent=GameObject.Find("wirea").transform;
                                                 GameObject.Find(first_object).GetComponent<tk2dSprite>().SortingOrder=0;
                                                
-                                                // step5 can run again if the drag keeps hitting the
-                                                // box, because this handler is never removed.
+                                                // step5 runs once; k keeps later drag frames out.
                                                 GameObject.Find("s3_loud").GetComponent<s3_loud>().step5();
                                                 
                                         }
