@@ -223,7 +223,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public static class Input
     {

@@ -69,11 +69,7 @@ public class KitchenAndBathTests
             Assert.Equal(n + 1, GameManager.Instance.selected);
         }
         Play.Wait(3.3f);
-        Assert.True(Play.Playing("end") && Play.Playing("ends"));
-        GameObject next = GameObject.Find("next");
-        Assert.Equal(new Vector3(3.79f, -2.17f, 0f), next.transform.position);
-        Play.Click(next);
-        Assert.Equal(4, Application.loadedLevel);
+        Play.Finish(4);
     }
 
     static s5_bath Bath()
@@ -119,11 +115,7 @@ public class KitchenAndBathTests
         Play.Wait(6.5f);
         Assert.Equal(1, Advertisement.shown);
         Assert.Equal(0, TsAdsManager.interstitial.Shown);
-        Assert.True(Play.Playing("end") && Play.Playing("ends"));
-        GameObject next = GameObject.Find("next");
-        Assert.Equal(new Vector3(3.79f, -2.17f, 0f), next.transform.position);
-        Play.Click(next);
-        Assert.Equal(5, Application.loadedLevel);
+        Play.Finish(5);
     }
 
     [Fact]

@@ -46,14 +46,11 @@ public class LoudLastAndEndTests
         float angle = piece.transform.eulerAngles.z;
         Engine.RunFrame();
         Assert.Equal(angle, piece.transform.eulerAngles.z);
-        Assert.True(Play.Playing("task1") && Play.Playing("end") && Play.Playing("ends"));
+        Assert.True(Play.Playing("task1"));
         Assert.Equal(1f, Play.Alpha("ppp"));
         Assert.Equal(1f, Play.Alpha("wirea"));
         Play.Wait(3.2f);
-        GameObject next = GameObject.Find("next");
-        Assert.Equal(new Vector3(3.79f, -2.17f, 0f), next.transform.position);
-        Play.Click(next);
-        Assert.Equal(6, Application.loadedLevel);
+        Play.Finish(6);
     }
 
     [Fact]
@@ -88,11 +85,7 @@ public class LoudLastAndEndTests
         Assert.Equal(12, GameManager.Instance.count);
         Play.Wait(4f);
         Assert.Equal(-7.78f, stage.bowl.transform.position.x);
-        Assert.True(Play.Playing("end") && Play.Playing("ends"));
-        GameObject next = GameObject.Find("next");
-        Assert.Equal(new Vector3(3.79f, -2.17f, 0f), next.transform.position);
-        Play.Click(next);
-        Assert.Equal(7, Application.loadedLevel);
+        Play.Finish(7);
     }
 
     static s7_end EndScreen()

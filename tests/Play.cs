@@ -129,6 +129,16 @@ static class Play
         Release(go);
     }
 
+    /// <summary>The stage's end: its effects play, "next" has come in and its click asks for the level.</summary>
+    public static void Finish(int level)
+    {
+        Assert.True(Playing("end") && Playing("ends"));
+        GameObject next = GameObject.Find("next");
+        Assert.Equal(new Vector3(3.79f, -2.17f, 0f), next.transform.position);
+        Click(next);
+        Assert.Equal(level, Application.loadedLevel);
+    }
+
     public static float Alpha(string name)
     {
         return GameObject.Find(name).GetComponent<tk2dSprite>().color.a;

@@ -39,11 +39,7 @@ public class StageOneAndBedTests
         Assert.Equal(0f, Play.Alpha("d8"));
         Assert.Equal(1f, Play.Alpha("d8a"));
         Play.Wait(3.2f);
-        Assert.True(Play.Playing("end") && Play.Playing("ends"));
-        GameObject next = GameObject.Find("next");
-        Assert.Equal(new Vector3(3.79f, -2.17f, 0f), next.transform.position);
-        Play.Click(next);
-        Assert.Equal(2, Application.loadedLevel);
+        Play.Finish(2);
     }
 
     static s2_bed Bed()
@@ -107,9 +103,7 @@ public class StageOneAndBedTests
         Assert.True(Play.Alpha("mud") < 0f);
         Play.Wait(7.5f);
         Assert.Equal(11.79f, stage.dialog.transform.position.x);
-        Assert.True(Play.Playing("end") && Play.Playing("ends"));
-        Play.Click(GameObject.Find("next"));
-        Assert.Equal(3, Application.loadedLevel);
+        Play.Finish(3);
     }
 
     [Fact]
