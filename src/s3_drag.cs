@@ -32,14 +32,13 @@ public class s3_drag : MonoBehaviour
                                 {
                                         if (GameObject.Find(first_object).transform.position.y < GameObject.Find(second_object).transform.position.y + 0.4f)
                                         {
-                                                // Removes s2_drag from the piece, not this s3_drag,
-                                                // so this component stays on the object after it
-                                                // lands.
-                                                Destroy(GameObject.Find(first_object).GetComponent<s2_drag>());	
+                                                // Removing this script stops later drags, so the
+                                                // piece stays in the bowl where it lands.
+                                                Destroy(GameObject.Find(first_object).GetComponent<s3_drag>());	
                                                 GameObject.Find("i").GetComponent<tk2dSprite>().color= new Color (1, 1, 1, 0);
                                                 // Lowers this sprite by 50 from its current order,
                                                 // which is 400 while dragging, so about 350 until
-                                                // step1 or mouse-up reassigns it.
+                                                // the order below replaces it.
                                                 gameObject.GetComponent<tk2dSprite>().SortingOrder=gameObject.GetComponent<tk2dSprite>().SortingOrder-50;   
                                                 // Reparenting under "t" raises its child count;
                                                 // s3_loud.Update moves on once that count reaches 9.
@@ -61,16 +60,15 @@ public class s3_drag : MonoBehaviour
                                                               "easetype", iTween.EaseType.linear,
                                                               "oncompletetarget", gameObject));
                                                 // A 1080 degree turn is three full spins over one
-                                                // second; its completion calls step1 on this object.
+                                                // second; its completion sends step1 to this object,
+                                                // which no longer has this script to receive it.
                                                 iTween.RotateTo(GameObject.Find(first_object),iTween.Hash("Z", 1080,
                                                                 "time", 1f,
                                                                 "easetype", iTween.EaseType.easeLinear,
                                                                 "oncomplete", "step1",
                                                                 "oncompletetarget", gameObject));
                                                 // The counter is per instance and starts at 0, so
-                                                // each piece gets order 3 here and 2 when step1
-                                                // runs; later drags that hit the box again add one
-                                                // each time.
+                                                // each piece gets order 3 here and keeps it.
                                                 GameObject.Find(first_object).GetComponent<tk2dSprite>().SortingOrder=3+i;
                                                 i++;
                                                
@@ -83,7 +81,7 @@ public class s3_drag : MonoBehaviour
 		
 		
         /// <summary>
-        /// Called by iTween when the spin ends.
+        /// Named by the spin's oncomplete; the drop removes this script first, so it gets no call.
         /// </summary>
         public void step1()
         {
@@ -98,7 +96,7 @@ public class s3_drag : MonoBehaviour
 
 
                 // Home position and sorting order recorded once here; OnMouseUp puts the piece
-                // back to them after every release.
+                // back to them after every release short of the bowl.
                 Pos = gameObject.transform.position; 
                 sort=GetComponent<tk2dSprite>().SortingOrder;
         }
@@ -138,8 +136,8 @@ public class s3_drag : MonoBehaviour
                 GameObject.Find("i").GetComponent<tk2dSprite>().color= new Color (1, 1, 1, 0);
                 Cursor.visible = true;
                 gameObject.GetComponent<tk2dSprite>().SortingOrder=sort;
-                // Every release snaps the object back to Pos, so a piece only stays put when it is
-                // parented during the drag and then animated by iTween.
+                // A release short of the bowl snaps the object back to Pos; a piece that reached
+                // the bowl has lost this script and stays there.
                 gameObject.transform.position = Pos;
 
                 if (ActionUpEvent != null)

@@ -20,7 +20,10 @@ public class LoudLastAndEndTests
         Play.Wait(4.2f);
         for (int n = 0; n < 9; n++) Play.Drop(GameObject.Find("trash" + n), -2.09f, -2.4f);
         Assert.Equal(9, GameObject.Find("t").transform.childCount);
-        Play.Wait(8f);
+        Play.Wait(1f);
+        Play.Drop(GameObject.Find("trash0"), 3f, 3f);
+        Assert.Equal(new Vector3(-0.02060119f, 0.01f, 0f), GameObject.Find("trash0").transform.localPosition);
+        Play.Wait(7f);
         Assert.Null(GameObject.Find("trash0").GetComponent<s3_drag>());
         Assert.Equal(1f, Play.Alpha("i2"));
 
