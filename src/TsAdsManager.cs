@@ -100,8 +100,8 @@ public  class TsAdsManager : MonoBehaviour {
 	}
 
     /// <summary>
-    /// An InterstitialAd is loaded once here; ShowAdmobInterstitial calls Show on this same
-    /// instance and nothing in this class reloads it afterward.
+    /// An InterstitialAd is loaded here; it shows once, so ShowAdmobInterstitial loads the next
+    /// one after each show.
     /// </summary>
     public static void InitializeAdmobInterstitial()
 	{
@@ -119,6 +119,7 @@ public  class TsAdsManager : MonoBehaviour {
 
 		// Show the interstitial.
 		interstitial.Show ();
+		InitializeAdmobInterstitial ();
 	}
 	
 	// Create an ad request tagged for child-directed treatment.

@@ -23,7 +23,7 @@ public class s2_bed : MonoBehaviour {
 	public bool finish;
 	// Use this for initialization
 	void Start () {
-		// Shows whatever interstitial was loaded at startup when this scene opens.
+		// Shows the interstitial loaded last when this scene opens.
 		TsAdsManager.ShowAdmobInterstitial();
 		// The item3 button stays disabled until all three wet spots are wiped.
 		GameObject.Find("item3").GetComponent<tk2dButton>().enabled=false;

@@ -1,6 +1,6 @@
 // Stand-in for the AdMob plug-in (GoogleMobileAds.Api): not that plug-in, and no ad is served.
 // Only the members that the game's scripts call; each ad keeps its id, its request and whether it
-// shows, for the host to read.
+// shows, for the host to read. An interstitial shows once, after it is loaded.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -63,7 +63,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		public void LoadAd(AdRequest request) { Request = request; }
-		public void Show() { Shown++; }
+		public void Show() { if (Request != null && Shown == 0) Shown++; }
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs { }

@@ -122,9 +122,11 @@ public class KitchenAndBathTests
     public void BathShowsTheAdmobInterstitialWithoutAUnityId()
     {
         Play.Stage(4);
-        Bath().step6();
+        s5_bath stage = Bath();
+        InterstitialAd interstitial = TsAdsManager.interstitial;
+        stage.step6();
         Assert.Equal(0, Advertisement.shown);
-        Assert.Equal(1, TsAdsManager.interstitial.Shown);
+        Assert.Equal(1, interstitial.Shown);
     }
 
     [Fact]

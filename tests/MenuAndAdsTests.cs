@@ -104,11 +104,14 @@ public class MenuAndAdsTests
     {
         Play.Begin();
         Play.Ads();
+        InterstitialAd first = TsAdsManager.interstitial;
         TsAdsManager.ShowAdmobInterstitial();
-        Assert.Equal(1, TsAdsManager.interstitial.Shown);
+        InterstitialAd second = TsAdsManager.interstitial;
         TsAdsManager.ShowUnityAd();
         Assert.Equal(0, Advertisement.shown);
-        Assert.Equal(2, TsAdsManager.interstitial.Shown);
+        Assert.Equal(1, first.Shown);
+        Assert.NotSame(first, second);
+        Assert.Equal(1, second.Shown);
         TsAdsManager.ShowChartboost();
         Assert.Equal(1, Chartboost.shown);
 

@@ -1,3 +1,4 @@
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -70,8 +71,9 @@ public class StageOneAndBedTests
         Play.Stage(2);
         GameManager.Instance.count = 9;
         s2_bed stage = Bed();
+        InterstitialAd interstitial = TsAdsManager.interstitial;
         Engine.RunFrame();
-        Assert.Equal(1, TsAdsManager.interstitial.Shown);
+        Assert.Equal(1, interstitial.Shown);
         Assert.Equal(0, GameManager.Instance.count);
         Play.Click(GameObject.Find("item3"));
         Play.Wait(1.2f);
