@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Shower: over a bubble area it plays water and fades that bubble by 0.01 per drag frame. The
-/// "mud" tagged sprites fade at the same rate.
+/// Shower: over a bubble area not yet rinsed it plays water and fades that bubble by 0.01 per
+/// drag frame. The "mud" tagged sprites fade at the same rate.
 /// </summary>
 [RequireComponent(typeof(BoxCollider))]	
 public class s2_drag5 : MonoBehaviour
@@ -74,7 +74,7 @@ public class s2_drag5 : MonoBehaviour
 		// still.
 		if (gameObject.name == "shower") {
 			if (gameObject.transform.position.x > -1.85f && gameObject.transform.position.y > -1.18f && gameObject.transform.position.x < 0.22f && gameObject.transform.position.y < 2.63f) {
-							if (!GameObject.Find ("water").GetComponent<ParticleSystem> ().isPlaying) {							
+							if (!GameObject.Find ("water").GetComponent<ParticleSystem> ().isPlaying && GameObject.Find ("bub").GetComponent<tk2dSprite> ().color.a >= 0) {							
 								GameObject.Find ("water").GetComponent<ParticleSystem> ().Play ();
 								GameObject.Find("pani").GetComponent<AudioSource>().Play();
 							}
@@ -95,7 +95,7 @@ public class s2_drag5 : MonoBehaviour
 							}
 
 			} else if (gameObject.transform.position.x > 0.16f && gameObject.transform.position.y > -1.3f && gameObject.transform.position.x < 2.41f && gameObject.transform.position.y < 2.7f) {
-										if (!GameObject.Find ("water").GetComponent<ParticleSystem> ().isPlaying) {
+										if (!GameObject.Find ("water").GetComponent<ParticleSystem> ().isPlaying && GameObject.Find ("bub2").GetComponent<tk2dSprite> ().color.a >= 0) {
 											GameObject.Find ("water").GetComponent<ParticleSystem> ().Play ();
 											GameObject.Find("pani").GetComponent<AudioSource>().Play();
 										}

@@ -101,6 +101,10 @@ public class StageOneAndBedTests
         Assert.True(Play.Alpha("bub") >= 1f && Play.Alpha("bub2") >= 1f);
         Play.Wait(6.5f);
         Play.Scrub(stage.shower, -1f, 0f, 120);
+        Play.Press(stage.shower);
+        Play.Move(stage.shower, -1f, 0f);
+        Assert.False(Play.Playing("water") || Play.Playing("pani"));
+        Play.Release(stage.shower);
         Play.Scrub(stage.shower, 1.5f, 0f, 120);
         Assert.True(Play.Alpha("mud") < 0f);
         Play.Wait(7.5f);
