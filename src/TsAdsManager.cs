@@ -148,25 +148,15 @@ public  class TsAdsManager : MonoBehaviour {
 	//Method for Initializing Unity Ad
 	public void InitializeUnityAds() {
 		
-		string	UnityAdID = null;
-
 		// Only the Android id is ever used here; APUnityID is never read.
-		UnityAdID = AndroidUnityIDLoc;
-
 		if (Advertisement.isSupported){
-			Advertisement.Initialize(UnityAdID);
+			Advertisement.Initialize(AndroidUnityIDLoc);
 		}
 	}
 
 	//Show Unity Interstitial Ad Method
 	public static void ShowUnityAd()
     {
-		
-		
-		string UnityAdID = null;
-		
-		UnityAdID = AndroidUnityIDLoc;
-		
 		// When no Unity video is ready, the AdMob interstitial is shown in its place.
 		if (Advertisement.IsReady ()) {
 			Advertisement.Show ();
