@@ -93,7 +93,7 @@ public class s1_drag : MonoBehaviour
 
 		gameObject.transform.position = new Vector3 (curPosition.x, curPosition.y, 0);
 
-		place_sprites(gameObject.transform.name.ToString(), "t");
+		place_sprites(gameObject.transform.name, "t");
 
 		if (ActionMoveEvent != null)
 		{

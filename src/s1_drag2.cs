@@ -85,7 +85,7 @@ public class s1_drag2 : MonoBehaviour
 		
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 		gameObject.transform.position = new Vector3 (curPosition.x, curPosition.y, 0);
-		place_sprites(gameObject.transform.name.ToString(), gameObject.transform.name+"a");
+		place_sprites(gameObject.transform.name, gameObject.transform.name+"a");
 		if (ActionMoveEvent != null)
 		{
 			ActionMoveEvent.Invoke ();
