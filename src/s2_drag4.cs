@@ -16,11 +16,11 @@ public class s2_drag4 : MonoBehaviour
 	public int a=0;
 	public int b=0;
 	public int c=0;
-	int d1=0;
-	int d2=0;
+	int bubRewarded=0;
+	int bub2Rewarded=0;
 	public Vector3 vec1;
-	int f=1;
-	int f1=1;
+	int bubUntouched=1;
+	int bub2Untouched=1;
 
 	public event Action ActionDownEvent;
 	public event Action ActionMoveEvent;
@@ -30,8 +30,8 @@ public class s2_drag4 : MonoBehaviour
 	{
 		Pos = gameObject.transform.position;
 		sort = GetComponent<tk2dSprite>().SortingOrder;
-		d1 = 0;
-		d2 = 0;
+		bubRewarded = 0;
+		bub2Rewarded = 0;
    
    	}
 
@@ -43,11 +43,11 @@ public class s2_drag4 : MonoBehaviour
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		gameObject.GetComponent<tk2dSprite>().SortingOrder = 400;
 
-		// The flags f and f1 stay 1 until that bubble has been lathered. Until then a 0.3-alpha
-		// preview shows while the brush is held and is cleared on release.
-		if (f1 == 1)
+		// The flags bubUntouched and bub2Untouched stay 1 until that bubble has been lathered.
+		// Until then a 0.3-alpha preview shows while the brush is held and is cleared on release.
+		if (bub2Untouched == 1)
 			GameObject.Find ("bub2").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0.3f);
-		if (f == 1)
+		if (bubUntouched == 1)
 			GameObject.Find ("bub").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0.3f);
 		if(ActionDownEvent!=null)
 		{
@@ -87,12 +87,13 @@ public class s2_drag4 : MonoBehaviour
                                 if(!GameObject.Find("brb").GetComponent<AudioSource>().isPlaying)
 								GameObject.Find ("brb").GetComponent<AudioSource> ().Play ();						
 								GameObject.Find ("bub").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("bub").GetComponent<tk2dSprite> ().color.a + 0.005f);						
-								f = 0;
+								bubUntouched = 0;
 							}
 							// The strict "> 1" means the reward waits for the frame that pushes
-							// alpha above 1. The d1 and d2 flags make it fire once per bubble.
-							if (GameObject.Find ("bub").GetComponent<tk2dSprite> ().color.a > 1 && d1 == 0) {
-								d1 = 1;
+							// alpha above 1. The bubRewarded and bub2Rewarded flags make it fire once
+							// per bubble.
+							if (GameObject.Find ("bub").GetComponent<tk2dSprite> ().color.a > 1 && bubRewarded == 0) {
+								bubRewarded = 1;
 								GameObject.Find ("star").transform.position = GameObject.Find ("bub").transform.position;
 								GameObject.Find ("star").GetComponent<ParticleSystem> ().Play ();
 								GameObject.Find ("task").GetComponent<AudioSource> ().Play ();		
@@ -106,10 +107,10 @@ public class s2_drag4 : MonoBehaviour
                                             if(!GameObject.Find("brb").GetComponent<AudioSource>().isPlaying)
 											GameObject.Find ("brb").GetComponent<AudioSource> ().Play ();
 																GameObject.Find ("bub2").GetComponent<tk2dSprite> ().color = new Color(1f,1f,1f,GameObject.Find ("bub2").GetComponent<tk2dSprite> ().color.a + 0.005f);
-											f1 = 0;
+											bub2Untouched = 0;
 										}
-															if (GameObject.Find ("bub2").GetComponent<tk2dSprite> ().color.a > 1 && d2 == 0) {
-																d2 = 1;
+															if (GameObject.Find ("bub2").GetComponent<tk2dSprite> ().color.a > 1 && bub2Rewarded == 0) {
+																bub2Rewarded = 1;
 																GameObject.Find ("star").transform.position = GameObject.Find ("bub2").transform.position;
 																GameObject.Find ("star").GetComponent<ParticleSystem> ().Play ();
 																GameObject.Find ("task").GetComponent<AudioSource> ().Play ();		
@@ -135,9 +136,9 @@ public class s2_drag4 : MonoBehaviour
 		Cursor.visible = true;
 		gameObject.GetComponent<tk2dSprite>().SortingOrder = sort;
 		gameObject.transform.position = Pos;
-		if (f1 == 1)
+		if (bub2Untouched == 1)
 			GameObject.Find ("bub2").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0f);
-		if (f == 1)
+		if (bubUntouched == 1)
 			GameObject.Find ("bub").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0f);  
 		if(ActionUpEvent!=null)
 		{

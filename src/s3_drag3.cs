@@ -12,7 +12,7 @@ public class s3_drag3 : MonoBehaviour
         public Vector3 Pos;
         public int sort;
         public GameObject o;
-        int k;
+        int connected;
         public event System.Action ActionDownEvent;
         public event System.Action ActionMoveEvent;
         public event System.Action ActionUpEvent;
@@ -26,10 +26,10 @@ public class s3_drag3 : MonoBehaviour
                         {
                                 if (GameObject.Find(first_object).transform.position.x < GameObject.Find(second_object).transform.position.x + 0.4f)
                                 {
-                                        if (GameObject.Find(first_object).transform.position.y < GameObject.Find(second_object).transform.position.y + 0.4f && k == 0)
+                                        if (GameObject.Find(first_object).transform.position.y < GameObject.Find(second_object).transform.position.y + 0.4f && connected == 0)
                                         {
-                                                // k records the connection, so it happens once.
-                                                k = 1;
+                                                // connected records the connection, so it happens once.
+                                                connected = 1;
                                                 GameObject.Find("i4").GetComponent<tk2dSprite>().color= new Color (1, 1, 1, 0);
                                                 // The dragged wire is hidden and its target shown at
                                                 // full alpha, so the finished wire is drawn by the
@@ -43,7 +43,7 @@ public class s3_drag3 : MonoBehaviour
                                                 GameObject.Find(first_object).transform.parent=GameObject.Find("wirea").transform;
                                                 GameObject.Find(first_object).GetComponent<tk2dSprite>().SortingOrder=0;
                                                
-                                                // step5 runs once; k keeps later drag frames out.
+                                                // step5 runs once; connected keeps later drag frames out.
                                                 GameObject.Find("s3_loud").GetComponent<s3_loud>().step5();
                                                 
                                         }
@@ -56,7 +56,7 @@ public class s3_drag3 : MonoBehaviour
 		
         void Start()
         {
-                k = 0;
+                connected = 0;
                 Pos = gameObject.transform.position; 
                 sort=GetComponent<tk2dSprite>().SortingOrder;
         }
